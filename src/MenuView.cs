@@ -94,6 +94,22 @@ public class MenuView : ViewMono {
             case btnGame1:
                 OnSendMessage(ViewEvent.Game1, null);
                 break;
+            case btnRate:
+                OnSendMessage(ViewEvent.Rate, null);
+                break;
+            case btnShare:
+                OnSendMessage(ViewEvent.Share, null);
+                break;
+            case btnRank:
+                OnSendMessage(ViewEvent.Rank, null);
+                break;
+            case btnLevel:
+                OnSendMessage(ViewEvent.Level, null);
+                break;
+            case btnGetFree:
+                GameMgr.Instance.freeType = Free.FreeCoins;
+                OnSendMessage(ViewEvent.FreeCoins, null);
+                break;
         }
 
         return true;

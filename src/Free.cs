@@ -1,0 +1,7 @@
+/// <summary>
+/// What a watched rewarded ad gives.
+/// </summary>
+public enum Free {
+    FreeCoins,
+    FreeLife
+}
