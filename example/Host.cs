@@ -68,8 +68,8 @@ public static class Host {
                 break;
         }
         for(int i = 0; i < frames; i++) Engine.Frame(Step);
-        GameMgr mgr = GameMgr.Instance;
-        Console.WriteLine("time " + Time.timeScale + ", held " + string.Join(",", mgr.held) + ", camera " + mgr.camera + ", control " + mgr.control + ", volume " + AudioListener.volume);
+        GameMgr gameMgr = GameMgr.Instance;
+        Console.WriteLine("time " + Time.timeScale + ", held " + string.Join(",", gameMgr.held) + ", camera " + gameMgr.camera + ", control " + gameMgr.control + ", volume " + AudioListener.volume);
         foreach(ViewMono view in views.Where(view => view.ViewObject.activeSelf)) {
             Console.WriteLine(view.GetType().Name + ": "
                 + string.Join(" ", view.ViewObject.GetComponentsInChildren<Text>().Select(text => text.name + "=" + text.text))

@@ -11,22 +11,22 @@ public class GameViewPresenter : Presenter<GameView> {
         view.UpdateImgFull(GameMgr.Instance.nitro);
     }
 
-    protected override void HandMessage(ViewEvent e, object data) {
-        base.HandMessage(e, data);
-        GameMgr mgr = GameMgr.Instance;
-        switch(e) {
+    protected override void HandMessage(ViewEvent viewEvent, object data) {
+        base.HandMessage(viewEvent, data);
+        GameMgr gameMgr = GameMgr.Instance;
+        switch(viewEvent) {
             case ViewEvent.Left:
             case ViewEvent.Right:
             case ViewEvent.Full:
             case ViewEvent.Brake:
             case ViewEvent.Throttle:
             case ViewEvent.Horn:
-                if((bool)data) mgr.held.Add(e);
-                else mgr.held.Remove(e);
+                if((bool)data) gameMgr.held.Add(viewEvent);
+                else gameMgr.held.Remove(viewEvent);
                 break;
             case ViewEvent.CameraChange:
                 //on press, the next of three camera views
-                if((bool)data) mgr.camera = (mgr.camera + 1) % 3;
+                if((bool)data) gameMgr.camera = (gameMgr.camera + 1) % 3;
                 break;
             case ViewEvent.Pause:
                 FindObjectOfType<PauseView>().ShowPanel();

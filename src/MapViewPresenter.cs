@@ -3,29 +3,29 @@ using UnityEngine.SceneManagement;
 
 public class MapViewPresenter : Presenter<MapView> {
     private void Update() {
-        GameMgr mgr = GameMgr.Instance;
-        view.UpdatePlayCoins(mgr.coins);
-        view.UpdatePlayerTickets(mgr.tickets);
-        for(int i = 0; i < mgr.locked.Length; i++) {
-            view.UpdateImgLocked(i, mgr.locked[i]);
-            view.UpdateTextPrice(i, mgr.price[i]);
+        GameMgr gameMgr = GameMgr.Instance;
+        view.UpdatePlayCoins(gameMgr.coins);
+        view.UpdatePlayerTickets(gameMgr.tickets);
+        for(int i = 0; i < gameMgr.locked.Length; i++) {
+            view.UpdateImgLocked(i, gameMgr.locked[i]);
+            view.UpdateTextPrice(i, gameMgr.price[i]);
         }
-        for(int i = 0; i < mgr.best.Length; i++) {
-            view.UpdateTextScore(i, mgr.best[i]);
+        for(int i = 0; i < gameMgr.best.Length; i++) {
+            view.UpdateTextScore(i, gameMgr.best[i]);
         }
-        view.SetMapBgPos(mgr.map);
-        view.SetMapBg2Pos(mgr.type);
+        view.SetMapBgPos(gameMgr.map);
+        view.SetMapBg2Pos(gameMgr.type);
     }
 
-    protected override void HandMessage(ViewEvent e, object data) {
-        base.HandMessage(e, data);
-        GameMgr mgr = GameMgr.Instance;
-        switch(e) {
+    protected override void HandMessage(ViewEvent viewEvent, object data) {
+        base.HandMessage(viewEvent, data);
+        GameMgr gameMgr = GameMgr.Instance;
+        switch(viewEvent) {
             case ViewEvent.SelectedMap:
-                mgr.map = (int)data;
+                gameMgr.map = (int)data;
                 break;
             case ViewEvent.SelectedType:
-                mgr.type = (int)data;
+                gameMgr.type = (int)data;
                 break;
             case ViewEvent.Next:
                 view.ShowImgType();
@@ -36,12 +36,12 @@ public class MapViewPresenter : Presenter<MapView> {
                 break;
             case ViewEvent.Locked:
                 int id = (int)data;
-                if(mgr.coins < mgr.price[id]) {
+                if(gameMgr.coins < gameMgr.price[id]) {
                     FindObjectOfType<TipViewPresenter>().Show("Not enough coins");
                     break;
                 }
-                mgr.coins -= mgr.price[id];
-                mgr.locked[id] = false;
+                gameMgr.coins -= gameMgr.price[id];
+                gameMgr.locked[id] = false;
                 break;
             case ViewEvent.LoadScene:
                 view.load.SetActive(true);

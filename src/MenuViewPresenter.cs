@@ -10,9 +10,9 @@ public class MenuViewPresenter : Presenter<MenuView> {
         view.UpdateInfo(GameMgr.Instance.coins, GameMgr.Instance.tickets);
     }
 
-    protected override void HandMessage(ViewEvent e, object data) {
-        base.HandMessage(e, data);
-        switch(e) {
+    protected override void HandMessage(ViewEvent viewEvent, object data) {
+        base.HandMessage(viewEvent, data);
+        switch(viewEvent) {
             case ViewEvent.Shop:
                 FindObjectOfType<ShopView>().ShowPanel();
                 break;

@@ -3,32 +3,32 @@ using UnityEngine.SceneManagement;
 
 public class PauseViewPresenter : Presenter<PauseView> {
     private void Update() {
-        GameMgr mgr = GameMgr.Instance;
-        view.UpdatePauseInfo(mgr.score, mgr.distance, mgr.miss, mgr.highSpeed);
-        view.UpdateMirrors(mgr.mirrors ? "ON" : "OFF");
-        view.UpdateSound(mgr.sound ? "ON" : "OFF");
+        GameMgr gameMgr = GameMgr.Instance;
+        view.UpdatePauseInfo(gameMgr.score, gameMgr.distance, gameMgr.miss, gameMgr.highSpeed);
+        view.UpdateMirrors(gameMgr.mirrors ? "ON" : "OFF");
+        view.UpdateSound(gameMgr.sound ? "ON" : "OFF");
     }
 
-    protected override void HandMessage(ViewEvent e, object data) {
-        base.HandMessage(e, data);
-        GameMgr mgr = GameMgr.Instance;
-        switch(e) {
+    protected override void HandMessage(ViewEvent viewEvent, object data) {
+        base.HandMessage(viewEvent, data);
+        GameMgr gameMgr = GameMgr.Instance;
+        switch(viewEvent) {
             case ViewEvent.Resume:
                 view.HidePanel();
                 Time.timeScale = 1;
                 break;
             case ViewEvent.Mirrors:
-                mgr.mirrors = !mgr.mirrors;
+                gameMgr.mirrors = !gameMgr.mirrors;
                 break;
             case ViewEvent.Sound:
-                mgr.sound = !mgr.sound;
-                AudioListener.volume = mgr.sound ? 1 : 0;
+                gameMgr.sound = !gameMgr.sound;
+                AudioListener.volume = gameMgr.sound ? 1 : 0;
                 break;
             case ViewEvent.CameraChange:
-                mgr.camera = (int)data;
+                gameMgr.camera = (int)data;
                 break;
             case ViewEvent.ControlChange:
-                mgr.control = (int)data;
+                gameMgr.control = (int)data;
                 break;
             case ViewEvent.LoadScene:
                 view.load.SetActive(true);

@@ -7,25 +7,25 @@ using UnityEngine;
 public class Presenter<T> : MonoBehaviour where T : ViewMono {
     protected T view;
 
-    protected virtual void Awake() {
+    protected void Awake() {
         view = GetComponent<T>();
         view.OnSendMessage += HandMessage;
     }
 
-    protected virtual void HandMessage(ViewEvent e, object data) {
-        GameMgr mgr = GameMgr.Instance;
-        switch(e) {
+    protected virtual void HandMessage(ViewEvent viewEvent, object data) {
+        GameMgr gameMgr = GameMgr.Instance;
+        switch(viewEvent) {
             case ViewEvent.Game1:
-                Application.OpenURL(mgr.game1Url);
+                Application.OpenURL(gameMgr.game1Url);
                 break;
             case ViewEvent.Game2:
-                Application.OpenURL(mgr.game2Url);
+                Application.OpenURL(gameMgr.game2Url);
                 break;
             case ViewEvent.Rate:
-                Application.OpenURL(mgr.rateUrl);
+                Application.OpenURL(gameMgr.rateUrl);
                 break;
             case ViewEvent.Share:
-                Application.OpenURL(mgr.shareUrl);
+                Application.OpenURL(gameMgr.shareUrl);
                 break;
             case ViewEvent.Rank:
                 Social.ShowLeaderboardUI();
@@ -35,15 +35,15 @@ public class Presenter<T> : MonoBehaviour where T : ViewMono {
                 Social.ShowAchievementsUI();
                 break;
             case ViewEvent.FreeCoins:
-                if(RewardedAd.Show()) Reward(mgr);
+                if(RewardedAd.Show()) Reward(gameMgr);
                 break;
         }
     }
 
     //gives what freeType asks once the ad was watched
-    private void Reward(GameMgr mgr) {
-        if(mgr.freeType == Free.FreeCoins) {
-            mgr.coins += 200;
+    private void Reward(GameMgr gameMgr) {
+        if(gameMgr.freeType == Free.FreeCoins) {
+            gameMgr.coins += 200;
             return;
         }
         //a free life: the race goes on

@@ -6,9 +6,9 @@ public class ShopViewPresenter : Presenter<ShopView> {
         view.txtPlayerTickets.text = GameMgr.Instance.tickets.ToString();
     }
 
-    protected override void HandMessage(ViewEvent e, object data) {
-        base.HandMessage(e, data);
-        switch(e) {
+    protected override void HandMessage(ViewEvent viewEvent, object data) {
+        base.HandMessage(viewEvent, data);
+        switch(viewEvent) {
             case ViewEvent.Back:
                 view.HidePanel();
                 break;

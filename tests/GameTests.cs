@@ -10,11 +10,11 @@ using Xunit;
 
 // Each test starts a new game in scene 0 and drives it with the start's typed commands.
 public class GameTests {
-    private GameMgr mgr;
+    private GameMgr gameMgr;
 
     public GameTests() {
         Host.Start();
-        mgr = GameMgr.Instance;
+        gameMgr = GameMgr.Instance;
     }
 
     private static T View<T>() where T : ViewMono => UnityEngine.Object.FindObjectOfType<T>();
@@ -41,7 +41,7 @@ public class GameTests {
     [Fact]
     public void ClickReachesHandButtonAndOnSendMessage() {
         List<ViewEvent> sent = new List<ViewEvent>();
-        View<MenuView>().OnSendMessage += (e, data) => sent.Add(e);
+        View<MenuView>().OnSendMessage += (viewEvent, data) => sent.Add(viewEvent);
         Assert.Contains("no visible button btnBack1", Run("click btnBack1", "click btnShop"));
         Assert.Equal(new[] { ViewEvent.Shop }, sent);
     }
@@ -97,7 +97,7 @@ public class GameTests {
     [Fact]
     public void SharedEventsOpenTheServicesAndFreeCoinsPay() {
         string printed = Run("click btnGame1", "click btnRate", "click btnShare", "click btnRank", "click btnLevel", "click btnExit", "click btnRight");
-        foreach(string line in new[] { mgr.game1Url, mgr.rateUrl, mgr.shareUrl, "leaderboard", "achievements", mgr.game2Url }) {
+        foreach(string line in new[] { gameMgr.game1Url, gameMgr.rateUrl, gameMgr.shareUrl, "leaderboard", "achievements", gameMgr.game2Url }) {
             Assert.Contains(line, printed);
         }
         Run("click btnClose", "click btnGetFree");
@@ -106,10 +106,10 @@ public class GameTests {
 
     [Fact]
     public void PickerSelectsMapAndTypeAndGoesBack() {
-        mgr.best[3] = 77;
+        gameMgr.best[3] = 77;
         Run("click btnPlay", "wait 0.4", "click btnMap2", "click btnNext", "click btnType3");
         MapView map = View<MapView>();
-        Assert.Equal((2, 3), (mgr.map, mgr.type));
+        Assert.Equal((2, 3), (gameMgr.map, gameMgr.type));
         Assert.Equal(map.ButtonDict["btnMap2"].transform.position, map.ImgDict["imgMapbg"].transform.position);
         Assert.Equal(map.ButtonDict["btnType3"].transform.position, map.ImgDict["imgMapbg2"].transform.position);
         Assert.Equal("77", Text<MapView>("txtTypeScore3"));
@@ -126,14 +126,14 @@ public class GameTests {
         Run("click btnPlay", "wait 0.4", "click btnLocked0");
         Assert.True(Open<TipView>());
         Assert.Equal("Not enough coins", Text<TipView>("txtMessage"));
-        Assert.True(mgr.locked[0]);
+        Assert.True(gameMgr.locked[0]);
         Run("wait 0.3");
         Assert.Equal(Vector3.one, View<TipView>().ViewObject.transform.localScale);
         Run("wait 1.8");
         Assert.False(Open<TipView>());
-        mgr.coins = 2500;
+        gameMgr.coins = 2500;
         Run("click btnLocked0");
-        Assert.False(mgr.locked[0]);
+        Assert.False(gameMgr.locked[0]);
         Assert.Equal("500", Text<MapView>("txtPlayerCoins"));
         Assert.False(Shown<MapView>("btnLocked0"));
     }
@@ -153,7 +153,7 @@ public class GameTests {
     public void ShopPaysOnlyAPaidPurchase() {
         Run("click btnShop", "click btnShopItem2");
         Assert.Equal("Purchase not completed", Text<TipView>("txtMessage"));
-        Assert.Equal(1000, mgr.coins);
+        Assert.Equal(1000, gameMgr.coins);
         InAppStore.Paid = true;
         try {
             Run("click btnShopItem2");
@@ -178,28 +178,28 @@ public class GameTests {
     public void PressAndReleaseReachOnSendMessageAndHoldTheControl() {
         Race();
         List<object> sent = new List<object>();
-        View<GameView>().OnSendMessage += (e, data) => sent.Add((e, data));
+        View<GameView>().OnSendMessage += (viewEvent, data) => sent.Add((viewEvent, data));
         Run("down btnThrottleW", "down btnSteerLeft", "up btnThrottleW");
         Assert.Equal(new object[] { (ViewEvent.Throttle, (object)true), (ViewEvent.Left, (object)true), (ViewEvent.Throttle, (object)false) }, sent);
-        Assert.Equal(new[] { ViewEvent.Left }, mgr.held);
+        Assert.Equal(new[] { ViewEvent.Left }, gameMgr.held);
     }
 
     [Fact]
     public void CameraCyclesAndNitroFills() {
         Race();
         Run("click btnCamera", "click btnCamera");
-        Assert.Equal(2, mgr.camera);
-        mgr.nitro = 5;
+        Assert.Equal(2, gameMgr.camera);
+        gameMgr.nitro = 5;
         Run("click btnCamera");
-        Assert.Equal(0, mgr.camera);
+        Assert.Equal(0, gameMgr.camera);
         Assert.Equal(0.5f, View<GameView>().ImgDict["imgFull"].fillAmount);
     }
 
     [Fact]
     public void PauseStopsTimeUntilResume() {
         Race();
-        mgr.score = 12;
-        mgr.distance = 2;
+        gameMgr.score = 12;
+        gameMgr.distance = 2;
         Run("click btnPause", "wait 1");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("12", Text<PauseView>("txtScore"));
@@ -214,7 +214,7 @@ public class GameTests {
         Race();
         Run("click btnPause", "click btnShowSet", "click btnSound", "click btnMirrors", "pick dropCamera 2", "pick dropControl 1");
         Assert.Equal(("OFF", "ON"), (Text<PauseView>("txtSound"), Text<PauseView>("txtMirrors")));
-        Assert.Equal((0f, 2, 1), (AudioListener.volume, mgr.camera, mgr.control));
+        Assert.Equal((0f, 2, 1), (AudioListener.volume, gameMgr.camera, gameMgr.control));
         Run("click btnSound", "click btnCloseSet");
         Assert.Equal(1, AudioListener.volume);
         Assert.True(Shown<PauseView>("imgPause"));
@@ -234,8 +234,8 @@ public class GameTests {
     [Fact]
     public void GameOverShowsTheCrashThenTheResults() {
         Race();
-        mgr.score = 50;
-        mgr.best[0] = 30;
+        gameMgr.score = 50;
+        gameMgr.best[0] = 30;
         Run("show OverView", "wait 0.9");
         Assert.False(Shown<OverView>("imgCrashed"));
         Run("wait 0.2");
@@ -243,7 +243,7 @@ public class GameTests {
         Assert.Equal(0, Time.timeScale);
         Run("click btnCancel");
         Assert.Equal("50", Text<OverView>("txtHightScore"));
-        Assert.Equal(50, mgr.best[0]);
+        Assert.Equal(50, gameMgr.best[0]);
         Run("click btnRestart");
         Assert.False(Open<OverView>());
     }
@@ -251,8 +251,8 @@ public class GameTests {
     [Fact]
     public void BrokenShowsTheResultsAtOnceAndKeepsAHigherBest() {
         Race();
-        mgr.score = 50;
-        mgr.best[0] = 100;
+        gameMgr.score = 50;
+        gameMgr.best[0] = 100;
         View<OverView>().Show2();
         Run("wait 0.1");
         Assert.Equal("100", Text<OverView>("txtHightScore"));
