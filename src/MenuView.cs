@@ -78,11 +78,11 @@ public class MenuView : ViewMono {
                 break;
             case btnPlay:
                 //动画
-                btnPlayPos = btnPlayRct.localPosition;
+                Vector3 playFrom = btnPlayRct.localPosition;
                 UIAnimation.Instance.TransfromPosition(btnPlayRct,
-                    btnPlayPos, btnPlayPos + new Vector3(0, 20, 0), 0.1f);
+                    playFrom, playFrom + new Vector3(0, 20, 0), 0.1f);
                 UIAnimation.Instance.TransfromPosition(btnPlayRct,
-                    btnPlayPos + new Vector3(0, 20, 0), btnPlayPos + new Vector3(0, -200, 0), 0.2f, 0.1f);
+                    playFrom + new Vector3(0, 20, 0), playFrom + new Vector3(0, -200, 0), 0.2f, 0.1f);
                 StartCoroutine(Play());
                 break;
             case btnMore:
@@ -178,6 +178,6 @@ public class MenuView : ViewMono {
         UIAnimation.Instance.TransfromPosition(btnMoreRct,
                 btnMorePos + new Vector3(50, 0, 0), btnMorePos, 0.1f, 0.3f);
         UIAnimation.Instance.TransfromPosition(btnPlayRct,
-                btnPlayPos + new Vector3(0, 20, 0), btnPlayPos, 0.1f, 0.3f);
+                btnPlayPos + new Vector3(0, 50, 0), btnPlayPos, 0.1f, 0.3f);
     }
 }
