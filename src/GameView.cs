@@ -47,7 +47,7 @@ public class GameView : ViewMono {
         //初始化按钮 加载触发器
         foreach(Button item in ButtonDict.Values) {
             // A listener is added to every button in ButtonDict, not just the steering ones. Any
-            // button there whose name BTN does not match is ignored.
+            // button there whose name SendControl does not match is ignored.
             EventTriggerListener trigger = item.gameObject.AddComponent<EventTriggerListener>();
             trigger.onDown = OnDown;
             trigger.onUp = OnUp;
@@ -61,7 +61,7 @@ public class GameView : ViewMono {
     /// and A variants send the same Brake or Throttle event, so every car layout drives one shared
     /// input.
     /// </summary>
-    private void BTN(GameObject go, bool b) {
+    private void SendControl(GameObject go, bool b) {
         switch(go.name) {
             case btnSteerLeft:
                 if(OnSendMessage != null) OnSendMessage(ViewEvent.Left, b);
@@ -100,11 +100,11 @@ public class GameView : ViewMono {
     }
 
     private void OnUp(GameObject go) {
-        BTN(go, false);
+        SendControl(go, false);
     }
 
     private void OnDown(GameObject go) {
-        BTN(go, true);
+        SendControl(go, true);
     }
 
     //更新nitro条
