@@ -79,9 +79,9 @@ public class MenuView : ViewMono {
             case btnPlay:
                 //动画
                 Vector3 playFrom = btnPlayRct.localPosition;
-                UIAnimation.Instance.TransfromPosition(btnPlayRct,
+                UIAnimation.Instance.TransformPosition(btnPlayRct,
                     playFrom, playFrom + new Vector3(0, 20, 0), 0.1f);
-                UIAnimation.Instance.TransfromPosition(btnPlayRct,
+                UIAnimation.Instance.TransformPosition(btnPlayRct,
                     playFrom + new Vector3(0, 20, 0), playFrom + new Vector3(0, -200, 0), 0.2f, 0.1f);
                 StartCoroutine(Play());
                 break;
@@ -166,18 +166,18 @@ public class MenuView : ViewMono {
     IEnumerator Show() {
         yield return new WaitForSeconds(0.2f);
 
-        UIAnimation.Instance.TransfromPosition(btnExitRct,
+        UIAnimation.Instance.TransformPosition(btnExitRct,
             btnExitPos + new Vector3(200, 0, 0), btnExitPos + new Vector3(50, 0, 0), 0.3f);
-        UIAnimation.Instance.TransfromPosition(btnMoreRct,
+        UIAnimation.Instance.TransformPosition(btnMoreRct,
             btnMorePos + new Vector3(200, 0, 0), btnMorePos + new Vector3(50, 0, 0), 0.3f);
-        UIAnimation.Instance.TransfromPosition(btnPlayRct,
+        UIAnimation.Instance.TransformPosition(btnPlayRct,
             btnPlayPos + new Vector3(0, -200, 0), btnPlayPos + new Vector3(0, 50, 0), 0.3f);
 
-        UIAnimation.Instance.TransfromPosition(btnExitRct,
+        UIAnimation.Instance.TransformPosition(btnExitRct,
                 btnExitPos + new Vector3(50, 0, 0), btnExitPos, 0.1f, 0.3f);
-        UIAnimation.Instance.TransfromPosition(btnMoreRct,
+        UIAnimation.Instance.TransformPosition(btnMoreRct,
                 btnMorePos + new Vector3(50, 0, 0), btnMorePos, 0.1f, 0.3f);
-        UIAnimation.Instance.TransfromPosition(btnPlayRct,
+        UIAnimation.Instance.TransformPosition(btnPlayRct,
                 btnPlayPos + new Vector3(0, 50, 0), btnPlayPos, 0.1f, 0.3f);
     }
 }

@@ -19,7 +19,7 @@ public class UIAnimation : MonoBehaviour {
         }
     }
 
-    public void TransfromPosition(RectTransform rect, Vector3 from, Vector3 to, float time, float delay = 0) {
+    public void TransformPosition(RectTransform rect, Vector3 from, Vector3 to, float time, float delay = 0) {
         StartCoroutine(Tween(value => rect.localPosition = value, from, to, time, delay));
     }
 

@@ -49,7 +49,7 @@ public class GameTests {
     [Fact]
     public void UIAnimationEndsAfterItsDelayAndTime() {
         RectTransform rect = (RectTransform)new GameObject("rect").transform;
-        UIAnimation.Instance.TransfromPosition(rect, Vector3.zero, new Vector3(0, 100, 0), 0.2f, 0.1f);
+        UIAnimation.Instance.TransformPosition(rect, Vector3.zero, new Vector3(0, 100, 0), 0.2f, 0.1f);
         Run("wait 0.08");
         Assert.Equal(0, rect.localPosition.y);
         Run("wait 0.1");
