@@ -85,10 +85,10 @@ public class OverView : ViewMono {
     }
 
     //更新数据
-    public void UpdateOverInfo(int score, int coins, int hightScore, float dis, float miss, float highSpeed) {
+    public void UpdateOverInfo(int score, int coins, int highScore, float dis, float miss, float highSpeed) {
         TextDict["txtScore"].text = score + "";
         TextDict["txtCoins"].text = coins + "";
-        TextDict["txtHightScore"].text = hightScore + "";
+        TextDict["txtHightScore"].text = highScore + "";
         // Distance and top speed are rounded to one decimal place. Misses are printed as they are.
         TextDict["txtDistance"].text = System.Math.Round(dis, 1)+"";
         TextDict["txtMiss"].text = miss+"";
