@@ -126,7 +126,7 @@ public class MapView : ViewMono {
     }
 
     //更新playerCoins
-    public void UpdatePlayCoins(int coins) {
+    public void UpdatePlayerCoins(int coins) {
         TextDict["txtPlayerCoins"].text = coins.ToString();
     }
 

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class MapViewPresenter : Presenter<MapView> {
     private void Update() {
         GameMgr gameMgr = GameMgr.Instance;
-        view.UpdatePlayCoins(gameMgr.coins);
+        view.UpdatePlayerCoins(gameMgr.coins);
         view.UpdatePlayerTickets(gameMgr.tickets);
         for(int i = 0; i < gameMgr.locked.Length; i++) {
             view.UpdateImgLocked(i, gameMgr.locked[i]);
